@@ -1,0 +1,72 @@
+using App2.Helpers;
+using App2.Models;
+using App2.Services;
+using App2.Views;
+using System;
+using Xamarin.Forms;
+
+namespace App2.ViewModels
+{
+    /// <summary>
+    /// Search results: videos whose Name contains Filter.
+    /// </summary>
+    public class ItemSearchViewModel : BaseViewModel
+    {
+        public ObservableRangeCollection<Video> Items2 { get; set; }
+        public Command LoadItemsCommand { get; set; }
+
+        public string Tab { get; set; }
+
+        public string Filter { get; set; }
+
+        public ItemSearchViewModel()
+        {
+            Title = "Voltar para lista";
+            Items2 = new ObservableRangeCollection<Video>();
+            LoadItemsCommand = new Command(async () => await ExecuteLoadItemsCommand());
+
+            // Videos sent with "AddItem" from NewItemPage are shown at once and also saved through
+            // VideoDataStore.
+            MessagingCenter.Subscribe<NewItemPage, Video>(this, "AddItem", async (obj, it) =>
+            {
+                var newItem = it as Video;
+                Items2.Add(newItem);
+                await VideoDataStore.AddItemAsync(newItem);
+            });
+        }
+
+        async System.Threading.Tasks.Task ExecuteLoadItemsCommand()
+        {
+            if (IsBusy) { return; }
+            IsBusy = true;
+
+            try
+            {
+                Items2.Clear();
+
+                var rep = new Repository<Video>();
+
+                // Contains is case-sensitive; a null Filter throws, which ends in the error alert.
+                var itemsReturn = await rep.GetVideosAsync(m => m.Name.Contains(Filter));
+
+                Items2.ReplaceRange(itemsReturn);
+
+                // Skipped when the query throws.
+                rep.Dispose();
+            }
+            catch (Exception)
+            {
+                MessagingCenter.Send(new MessagingCenterAlert
+                {
+                    Title = "Error",
+                    Message = "Unable to load items.",
+                    Cancel = "OK"
+                }, "message");
+            }
+            finally
+            {
+                IsBusy = false;
+            }
+        }
+    }
+}
