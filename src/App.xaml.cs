@@ -1,3 +1,4 @@
+using App2.Helpers;
 using App2.Services;
 using App2.Views;
 using System.Linq;
@@ -16,6 +17,13 @@ namespace App2
         public App()
         {
             InitializeComponent();
+
+            DependencyService.Register<IDataStore<Category>, Repository<Category>>();
+            DependencyService.Register<IDataStore<Video>, Repository<Video>>();
+            DependencyService.Register<IDataStore<Favorito>, Repository<Favorito>>();
+
+            // Load errors of the list view models are shown as an alert.
+            MessagingCenter.Subscribe<MessagingCenterAlert>(this, "message", alert => MainPage?.DisplayAlert(alert.Title, alert.Message, alert.Cancel));
 
             // The constructor does not wait for this call, so MainPage is set only after the
             // category count returns.

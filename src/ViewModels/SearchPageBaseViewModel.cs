@@ -1,0 +1,6 @@
+namespace App2.ViewModels
+{
+    public class SearchPageBaseViewModel : BaseViewModel
+    {
+    }
+}

@@ -1,0 +1,31 @@
+using App2.Models;
+using App2.ViewModels;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace App2.Views
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class ItemDetailPage : ContentPage
+    {
+        readonly ItemDetailViewModel viewModel;
+
+        public ItemDetailPage(SubCategory item)
+        {
+            InitializeComponent();
+
+            BindingContext = viewModel = new ItemDetailViewModel(item);
+        }
+
+        /// <summary>
+        /// The list is loaded when the page first appears with it empty.
+        /// </summary>
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
+
+            if (viewModel.Items.Count == 0)
+                viewModel.LoadItemsCommand.Execute(null);
+        }
+    }
+}

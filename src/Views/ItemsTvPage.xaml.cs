@@ -1,0 +1,36 @@
+using App2.Models;
+using App2.ViewModels;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace App2.Views
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class ItemsTvPage : ContentPage
+    {
+        readonly ItemsTvViewModel viewModel;
+
+        public ItemsTvPage()
+        {
+            InitializeComponent();
+
+            BindingContext = viewModel = new ItemsTvViewModel();
+        }
+
+        async void OnItemTapped(object sender, ItemTappedEventArgs e)
+        {
+            await Navigation.PushAsync(new ItemDetailGroupPage((Category)e.Item));
+        }
+
+        /// <summary>
+        /// The list is loaded when the page first appears with it empty.
+        /// </summary>
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
+
+            if (viewModel.Items.Count == 0)
+                viewModel.LoadItemsCommand.Execute(null);
+        }
+    }
+}
