@@ -5,7 +5,6 @@ using App2.Views;
 using Host;
 using SQLite;
 using System.Linq;
-using Xamarin.Forms;
 using Xunit;
 
 namespace App2.Tests
