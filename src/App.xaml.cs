@@ -38,6 +38,7 @@ namespace App2
             int Entidade = 0;
             var NovoServico = new Repository<Category>();
             Entidade = await NovoServico.Count();
+            NovoServico.Dispose();
 
             // With no stored categories yet, the search screen is shown instead of a home screen.
             if(Entidade == 0){
@@ -47,6 +48,7 @@ namespace App2
                 var repository = new Repository<RetVersao>();
                 // The Tab of the stored version record with a non-empty Id picks the home screen.
                 RetVersao logMsg = await repository.Get(m => m.Id != string.Empty);
+                repository.Dispose();
 
                 switch (logMsg.Tab){
                     case "TV":

@@ -33,21 +33,19 @@ namespace App2.ViewModels
         {
             if (IsBusy) { return; }
             IsBusy = true;
+            Repository<SubCategory> rep = null;
 
             try
             {
                 Items.Clear();
 
-                var rep = new Repository<SubCategory>();
+                rep = new Repository<SubCategory>();
 
                 // Needs Item to be set; with the default null argument this throws and the error
                 // alert is sent instead.
                 var itemsReturn = await rep.GetSubCategoryAsync(m => m.Category.Equals(Item.Id));
 
                 Items.ReplaceRange(itemsReturn);
-
-                // Skipped when the query throws, since it is not in the finally block.
-                rep.Dispose();
             }
             catch (Exception)
             {
@@ -60,6 +58,7 @@ namespace App2.ViewModels
             }
             finally
             {
+                rep?.Dispose();
                 IsBusy = false;
             }
         }

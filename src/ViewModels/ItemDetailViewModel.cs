@@ -31,21 +31,19 @@ namespace App2.ViewModels
             // failure.
             if (IsBusy) { return; }
             IsBusy = true;
+            Repository<Video> rep = null;
 
             try
             {
                 Items.Clear();
 
-                var rep = new Repository<Video>();
+                rep = new Repository<Video>();
 
                 // Videos are matched by TvgId against the subcategory Name, not its Id; a null
                 // Item or TvgId throws and ends in the error alert.
                 var itemsReturn = await rep.GetVideosAsync(m => m.TvgId.Equals(Item.Name));
 
                 Items.ReplaceRange(itemsReturn);
-
-                // Skipped when the query throws.
-                rep.Dispose();
             }
             catch (Exception)
             {
@@ -58,6 +56,7 @@ namespace App2.ViewModels
             }
             finally
             {
+                rep?.Dispose();
                 IsBusy = false;
             }
         }

@@ -39,20 +39,18 @@ namespace App2.ViewModels
         {
             if (IsBusy) { return; }
             IsBusy = true;
+            Repository<Video> rep = null;
 
             try
             {
                 Items2.Clear();
 
-                var rep = new Repository<Video>();
+                rep = new Repository<Video>();
 
                 // Contains is case-sensitive; a null Filter throws, which ends in the error alert.
                 var itemsReturn = await rep.GetVideosAsync(m => m.Name.Contains(Filter));
 
                 Items2.ReplaceRange(itemsReturn);
-
-                // Skipped when the query throws.
-                rep.Dispose();
             }
             catch (Exception)
             {
@@ -65,6 +63,7 @@ namespace App2.ViewModels
             }
             finally
             {
+                rep?.Dispose();
                 IsBusy = false;
             }
         }

@@ -27,6 +27,7 @@ namespace App2.ViewModels
             // A load already running makes this call return at once; finally always clears IsBusy.
             if (IsBusy) { return; }
             IsBusy = true;
+            Repository<Favorito> rep = null;
 
             try
             {
@@ -34,14 +35,11 @@ namespace App2.ViewModels
                 // stale.
                 Items.Clear();
 
-                var rep = new Repository<Favorito>();
+                rep = new Repository<Favorito>();
 
                 var itemsReturn = await rep.GetFavoritosAsync();
 
                 Items.ReplaceRange(itemsReturn);
-
-                // Skipped when the query throws.
-                rep.Dispose();
             }
             catch (Exception)
             {
@@ -54,6 +52,7 @@ namespace App2.ViewModels
             }
             finally
             {
+                rep?.Dispose();
                 IsBusy = false;
             }
         }

@@ -37,20 +37,19 @@ namespace App2.ViewModels
             // even on failure.
             if (IsBusy) { return; }
             IsBusy = true;
+            Repository<Category> rep = null;
 
             try
             {
                 Items.Clear();
 
-                var rep = new Repository<Category>();
+                rep = new Repository<Category>();
 
                 // The section key must match the value stored with the categories, or the list
                 // comes back empty.
                 var itemsReturn = await rep.GetCategoryAsync("filmes");
 
                 Items.ReplaceRange(itemsReturn);
-
-                rep.Dispose();
             }
             catch (Exception)
             {
@@ -63,6 +62,7 @@ namespace App2.ViewModels
             }
             finally
             {
+                rep?.Dispose();
                 IsBusy = false;
             }
         }       

@@ -38,20 +38,19 @@ namespace App2.ViewModels
             // even on failure.
             if (IsBusy) { return; }
             IsBusy = true;
+            Repository<Category> rep = null;
 
             try
             {
                 Items.Clear();
 
-                var rep = new Repository<Category>();
+                rep = new Repository<Category>();
 
                 // The section key must match the value stored with the categories, or the list
                 // comes back empty.
                 var itemsReturn = await rep.GetCategoryAsync("series");
 
                 Items.ReplaceRange(itemsReturn);
-
-                rep.Dispose();
             }
             catch (Exception)
             {
@@ -64,6 +63,7 @@ namespace App2.ViewModels
             }
             finally
             {
+                rep?.Dispose();
                 IsBusy = false;
             }
         }

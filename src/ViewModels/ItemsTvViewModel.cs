@@ -27,20 +27,19 @@ namespace App2.ViewModels
             // A load already running makes this call return at once; finally always clears IsBusy.
             if (IsBusy) { return; }
             IsBusy = true;
+            Repository<Category> rep = null;
 
             try
             {
                 Items.Clear();
 
-                var rep = new Repository<Category>();
+                rep = new Repository<Category>();
 
                 // The section key must match the value stored with the categories, or the list
                 // comes back empty.
                 var itemsReturn = await rep.GetCategoryAsync("tv");
 
                 Items.ReplaceRange(itemsReturn);
-
-                rep.Dispose();
             }
             catch (Exception)
             {
@@ -53,6 +52,7 @@ namespace App2.ViewModels
             }
             finally
             {
+                rep?.Dispose();
                 IsBusy = false;
             }
         }

@@ -1,3 +1,4 @@
+using App2.Helpers;
 using System;
 using System.Net.Http;
 using System.Windows.Input;
@@ -24,11 +25,23 @@ namespace App2.ViewModels
         {
             SearchCommand = new Command(async (obj) =>
             {
-                using (HttpClient client = new HttpClient())
+                try
                 {
-                    // The parameter is converted to a string and URI-escaped before it joins the
-                    // query; the full response body lands in SearchResult.
-                    SearchResult = await client.GetStringAsync("https://www.googleapis.com/customsearch/v1?key=YOUR_API_KEY&cx=YOUR_SEARCH_ENGINE_ID&q=" + Uri.EscapeDataString(Convert.ToString(obj)));
+                    using (HttpClient client = new HttpClient())
+                    {
+                        // The parameter is converted to a string and URI-escaped before it joins the
+                        // query; the full response body lands in SearchResult.
+                        SearchResult = await client.GetStringAsync("https://www.googleapis.com/customsearch/v1?key=YOUR_API_KEY&cx=YOUR_SEARCH_ENGINE_ID&q=" + Uri.EscapeDataString(Convert.ToString(obj)));
+                    }
+                }
+                catch (Exception)
+                {
+                    MessagingCenter.Send(new MessagingCenterAlert
+                    {
+                        Title = "Error",
+                        Message = "Unable to load items.",
+                        Cancel = "OK"
+                    }, "message");
                 }
             });
         }

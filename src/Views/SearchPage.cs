@@ -52,23 +52,40 @@ namespace App2.Views
             ILoad share = Xamarin.Forms.DependencyService.Get<ILoad>();
             share.OpenLoad("Aguarde, atualizando...");
 
-            var api = new RestApi();
-            var versao = await api.RunVersao();
-            // Only one stored version row is kept: an existing row has its Id copied onto the new
-            // version, so the update overwrites it instead of adding another.
-            var ver = await new Repository<RetVersao>().Get(m => m.Id != string.Empty);
-            if (ver == null)
-                await new Repository<RetVersao>().AddItemAsync(versao);
-            else
+            try
             {
-                versao.Id = ver.Id;
-                await new Repository<RetVersao>().UpdateItemAsync(versao);
-            }
+                var api = new RestApi();
+                var versao = await api.RunVersao();
+                // Only one stored version row is kept: an existing row has its Id copied onto the new
+                // version, so the update overwrites it instead of adding another.
+                var ver = await new Repository<RetVersao>().Get(m => m.Id != string.Empty);
+                if (ver == null)
+                    await new Repository<RetVersao>().AddItemAsync(versao);
+                else
+                {
+                    versao.Id = ver.Id;
+                    await new Repository<RetVersao>().UpdateItemAsync(versao);
+                }
 
-            // Content is fetched after the version is saved, and the loader is closed only after
-            // both finish.
-            await new RestApi().RunApi();
-            share.CloseLoad();
+                // Content is fetched after the version is saved, and the loader is closed only after
+                // both finish or one fails.
+                await new RestApi().RunApi();
+            }
+            catch (Exception)
+            {
+                // A failed download is shown as an alert; the start page stays as it is.
+                MessagingCenter.Send(new MessagingCenterAlert
+                {
+                    Title = "Error",
+                    Message = "Unable to load items.",
+                    Cancel = "OK"
+                }, "message");
+                return;
+            }
+            finally
+            {
+                share.CloseLoad();
+            }
             // Runs only after the refresh, so the start page is rebuilt from the stored data.
             App.SetInitPage();
         }

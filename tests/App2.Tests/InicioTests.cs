@@ -3,7 +3,9 @@ using App2.Models;
 using App2.Views;
 using Host;
 using SQLite;
+using System;
 using System.Linq;
+using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xunit;
 
@@ -35,11 +37,17 @@ namespace App2.Tests
         public void BotaoAtualizaOCatalogoDoServidor()
         {
             Teste.Novo(catalogo: false);
+            new App();
+            var tela = new Tela();
+            // With no server the refresh fails: the loader closes and the search page stays.
+            Application.Current.MainPage = new NavigationPage(new SearchPage());
+            Assert.True(tela.Tocar("Click aqui para atualizar!"));
+            Assert.True(Task.Run(tela.Esperar).Wait(TimeSpan.FromSeconds(30)));
+            Assert.IsType<SearchPage>(Inicial());
+
             var servidor = Teste.Servidor();
             try
             {
-                new App();
-                var tela = new Tela();
                 for (var vez = 0; vez < 2; vez++)
                 {
                     Application.Current.MainPage = new NavigationPage(new SearchPage());
