@@ -35,22 +35,21 @@ namespace App2
 
         public static async void SetInitPage()
         {
-            int Entidade = 0;
-            var NovoServico = new Repository<Category>();
-            Entidade = await NovoServico.Count();
-            NovoServico.Dispose();
+            var categories = new Repository<Category>();
+            int count = await categories.Count();
+            categories.Dispose();
 
             // With no stored categories yet, the search screen is shown instead of a home screen.
-            if(Entidade == 0){
+            if(count == 0){
                 Application.Current.MainPage = new NavigationPage(new SearchPage());
             }
             else{
                 var repository = new Repository<RetVersao>();
                 // The Tab of the stored version record with a non-empty Id picks the home screen.
-                RetVersao logMsg = await repository.Get(m => m.Id != string.Empty);
+                RetVersao versao = await repository.Get(m => m.Id != string.Empty);
                 repository.Dispose();
 
-                switch (logMsg.Tab){
+                switch (versao.Tab){
                     case "TV":
                         Application.Current.MainPage = new NavigationPage(new OwnerPage2());
                         break;
