@@ -19,22 +19,22 @@ namespace App2.Views
         {
             Title = Aplicativo.Title;
 
-            var mtvSobreApp = new Button
+            var button = new Button
             {
                 Text = "Click aqui para atualizar!",
                 BackgroundColor = Color.FromHex("#1976D2"),
                 TextColor = Color.White,
             };
 
-            mtvSobreApp.Clicked += Button_Clicked;
-            var stackRace = new StackLayout
+            button.Clicked += Button_Clicked;
+            var stack = new StackLayout
             {
                 HorizontalOptions = LayoutOptions.CenterAndExpand,
                 VerticalOptions = LayoutOptions.CenterAndExpand,
             };
 
-            stackRace.Children.Add(mtvSobreApp);
-            Content = stackRace;
+            stack.Children.Add(button);
+            Content = stack;
         }
 
         async void Button_Clicked(object sender, EventArgs e)
@@ -49,8 +49,8 @@ namespace App2.Views
                 return;
             }
 
-            ILoad share = Xamarin.Forms.DependencyService.Get<ILoad>();
-            share.OpenLoad("Aguarde, atualizando...");
+            ILoad loader = DependencyService.Get<ILoad>();
+            loader.OpenLoad("Aguarde, atualizando...");
 
             try
             {
@@ -84,7 +84,7 @@ namespace App2.Views
             }
             finally
             {
-                share.CloseLoad();
+                loader.CloseLoad();
             }
             // Runs only after the refresh, so the start page is rebuilt from the stored data.
             App.SetInitPage();
