@@ -29,9 +29,8 @@ namespace App2.ViewModels
             // VideoDataStore.
             MessagingCenter.Subscribe<NewItemPage, Video>(this, "AddItem", async (obj, it) =>
             {
-                var newItem = it as Video;
-                Items2.Add(newItem);
-                await VideoDataStore.AddItemAsync(newItem);
+                Items2.Add(it);
+                await VideoDataStore.AddItemAsync(it);
             });
         }
 

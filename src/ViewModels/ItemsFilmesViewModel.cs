@@ -25,9 +25,8 @@ namespace App2.ViewModels
             // subscribed list view model receives the same message.
             MessagingCenter.Subscribe<NewItemPage, Category>(this, "AddItem", async (obj, item) =>
             {
-                var newItem = item as Category;
-                Items.Add(newItem);
-                await DataStore.AddItemAsync(newItem);
+                Items.Add(item);
+                await DataStore.AddItemAsync(item);
             });
         }
 
