@@ -12,7 +12,7 @@ namespace App2.ViewModels
     /// </summary>
     public class ItemSearchViewModel : BaseViewModel
     {
-        public ObservableRangeCollection<Video> Items2 { get; set; }
+        public ObservableRangeCollection<Video> Items { get; set; }
         public Command LoadItemsCommand { get; set; }
 
         public string Tab { get; set; }
@@ -22,14 +22,14 @@ namespace App2.ViewModels
         public ItemSearchViewModel()
         {
             Title = "Voltar para lista";
-            Items2 = new ObservableRangeCollection<Video>();
+            Items = new ObservableRangeCollection<Video>();
             LoadItemsCommand = new Command(async () => await ExecuteLoadItemsCommand());
 
             // Videos sent with "AddItem" from NewItemPage are shown at once and also saved through
             // VideoDataStore.
             MessagingCenter.Subscribe<NewItemPage, Video>(this, "AddItem", async (obj, it) =>
             {
-                Items2.Add(it);
+                Items.Add(it);
                 await VideoDataStore.AddItemAsync(it);
             });
         }
@@ -42,14 +42,14 @@ namespace App2.ViewModels
 
             try
             {
-                Items2.Clear();
+                Items.Clear();
 
                 rep = new Repository<Video>();
 
                 // Contains is case-sensitive; a null Filter throws, which ends in the error alert.
                 var itemsReturn = await rep.GetVideosAsync(m => m.Name.Contains(Filter));
 
-                Items2.ReplaceRange(itemsReturn);
+                Items.ReplaceRange(itemsReturn);
             }
             catch (Exception)
             {

@@ -59,11 +59,11 @@ namespace App2.Tests
             var busca = new ItemSearchViewModel { Filter = "Jornal" };
 
             busca.LoadItemsCommand.Execute(null);
-            Assert.Equal(new[] { "Jornal da Manhã", "O Jornal Perdido" }, busca.Items2.Select(v => v.Name));
+            Assert.Equal(new[] { "Jornal da Manhã", "O Jornal Perdido" }, busca.Items.Select(v => v.Name));
 
             busca.Filter = "jornal";
             busca.LoadItemsCommand.Execute(null);
-            Assert.Empty(busca.Items2);
+            Assert.Empty(busca.Items);
         }
 
         [Fact]
@@ -91,7 +91,7 @@ namespace App2.Tests
             MessagingCenter.Unsubscribe<Page, AlertArguments>(this, Page.AlertSignalName);
 
             Assert.Equal(("Error", "Unable to load items.", "OK"), (alerta?.Title, alerta?.Message, alerta?.Cancel));
-            Assert.Empty(busca.Items2);
+            Assert.Empty(busca.Items);
             Assert.False(busca.IsBusy);
         }
     }
